@@ -1,0 +1,23 @@
+using UnityEngine;
+using SDK.Common;
+
+namespace SDK.Android {
+    /// <summary>
+    /// Java callback proxy. Method names must match the Java interface, because calls are resolved
+    /// by name.
+    /// </summary>
+    internal class SDKListener : AndroidJavaProxy {
+        private ISDKListener listener;
+        internal SDKListener(ISDKListener listener) : base(Utils.SDKListenerClassName) {
+            this.listener = listener;
+        }
+
+        private void onFinish(int intfinish, string str) {
+            listener.onFinish(intfinish, str);
+        }
+
+        private void onError(string str) {
+            listener.onError(str);
+        }
+    }
+}
