@@ -14,6 +14,7 @@ public static class Scenes
     public static Plane plane;
     public static Tank tank;
     public static GameManagerDemo manager;
+    public static Background background;
 
     public static readonly string[] Sounds = { "no", "no2", "gun", "laze", "fire", "enemydead", "deadlaze", "tankrun" };
 
@@ -67,7 +68,7 @@ public static class Scenes
         var ground = Make("ground", 42.5f, -0.5f, "ground");
         ground.layer = 8;
         Box(ground, 105, 1, false);
-        Art(Make("background", 0, 2), "background").AddComponent<Background>();
+        background = Art(Make("background", 0, 2), "background").AddComponent<Background>();
 
         GameObject shot = Shot("bullet"), shotE = Shot("bulletE"), grenade = Bomb("bom"), bomb = Bomb("bomE");
         GameObject flame = Beam("fire", 1, 0.3f), flameE = Beam("fireE", 1, 0.3f);

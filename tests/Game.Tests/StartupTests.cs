@@ -6,39 +6,64 @@ using Xunit;
 
 public class StartupTests
 {
-    static void Splash()
-    {
-        a.a.AdConfig.calls.Clear();
-        Runtime.Register(0, "Splash", () => new GameObject("splash").AddComponent<splControl>());
-        Runtime.Register(1, "Menu", () => { });
-        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
-        Runtime.Frame(0.05f);
-    }
-
-    static void Run(float seconds)
-    {
-        for (float t = 0; t < seconds; t += 0.05f) Runtime.Frame(0.05f);
-    }
-
     [Fact]
     public void SplashAsksForAdsAndOpensTheMenuAfterTheSdkFinishesOrAfterSixSeconds()
     {
-        Splash();
-        Runtime.Frame(0.05f);
+        Game.Load("Splash");
+        Game.Run(0.05f);
         Assert.Equal(new[] { "start 63", "setAdListener", "loadAndShowAds start_app", "loadExitAds" }, a.a.AdConfig.calls);
         Assert.True(UnityEngine.Advertisements.Advertisement.isInitialized);
-        Run(0.6f);
+        Game.Run(0.6f);
         Assert.Equal("Splash", Runtime.scene);
-        Run(0.15f);
+        Game.Run(0.15f);
         Assert.Equal("Menu", Runtime.scene);
 
         a.a.App.silent = true;
-        Splash();
-        Run(5.9f);
+        Game.Load("Splash");
+        Game.Run(5.9f);
         Assert.Equal("Splash", Runtime.scene);
-        Run(0.15f);
+        Game.Run(0.15f);
         Assert.Equal("Menu", Runtime.scene);
         Assert.DoesNotContain("loadAndShowAds start_app", a.a.AdConfig.calls);
         a.a.App.silent = false;
+    }
+
+    [Fact]
+    public void MenuShowsABannerPlayHidesItAndStopsTimeForTheLoadingScreenEscapeShowsTheQuitPanel()
+    {
+        Game.Load("Menu");
+        Assert.Equal(new[] { "showBanner 2" }, a.a.AdConfig.calls);
+        Game.Press(KeyCode.Escape);
+        Assert.True(Scenes.quitPanel.activeSelf);
+        Scenes.menu.Play();
+        Assert.Contains("hideBanner", a.a.AdConfig.calls);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Scenes.menu._loading.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void LoadingScreenOpensTheNamedSceneAfterFiveSecondsOfRealTimeWhileTimeIsStopped()
+    {
+        Game.Load("Menu");
+        Scenes.menu.Play();
+        Game.Run(4.9f);
+        Assert.Equal("Menu", Runtime.scene);
+        Game.Run(0.2f);
+        Assert.Equal("Game", Runtime.scene);
+        Game.Run(0.05f);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void PlayWithoutALoadingScreenOpensTheNextSceneAtOnceAndEscapeQuitsWhereThereIsNoQuitPanel()
+    {
+        Game.Load("Menu");
+        Scenes.menu._loading = null;
+        Scenes.menu.Play();
+        Game.Run(1 / 60f);
+        Assert.Equal("Game", Runtime.scene);
+        Assert.False(Runtime.quit);
+        Game.Press(KeyCode.Escape);
+        Assert.True(Runtime.quit);
     }
 }
