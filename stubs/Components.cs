@@ -167,12 +167,11 @@ namespace UnityEngine
     {
         public AnimationClip[] clips = new AnimationClip[0];
         internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        internal Dictionary<string, float> floats = new Dictionary<string, float>();
         AnimationClip playing;
         float clipTime;
 
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public void SetFloat(string name, float value) { floats[name] = value; }
+        public void SetFloat(string name, float value) { }
         public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
 
         /// <summary>Plays the clip of the frame and calls the methods of the events that its time passes.</summary>
@@ -203,7 +202,6 @@ namespace UnityEngine
         {
             var copy = (Animator)base.Clone();
             copy.bools = new Dictionary<string, bool>(bools);
-            copy.floats = new Dictionary<string, float>(floats);
             return copy;
         }
     }
