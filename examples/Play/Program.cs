@@ -14,7 +14,7 @@ while (!Runtime.quit && (line = Console.ReadLine()) != null)
     if (words.Length == 0) continue;
     if (words[0] == "Play")
     {
-        Scenes.menu.Play();
+        Scenes.menu?.Play();
     }
     else
     {
