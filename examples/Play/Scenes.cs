@@ -16,8 +16,6 @@ public static class Scenes
     public static GameManagerDemo manager;
     public static Background background;
 
-    public static readonly string[] Sounds = { "no", "no2", "gun", "laze", "fire", "enemydead", "deadlaze", "tankrun" };
-
     public static void Register()
     {
         Runtime.Register(0, "Splash", () => Make("splash", 0, 0).AddComponent<splControl>());
@@ -47,11 +45,10 @@ public static class Scenes
     static MenuDemoControl Menu(string next)
     {
         var loading = Make("loading", 0, 0);
-        loading.AddComponent<LoadingScenesControll>();
         loading.SetActive(false);
         menu = Make("menu", 0, 0).AddComponent<MenuDemoControl>();
         menu.NextScenes = next;
-        menu._loading = loading.GetComponent<LoadingScenesControll>();
+        menu._loading = loading.AddComponent<LoadingScenesControll>();
         return menu;
     }
 
@@ -59,7 +56,8 @@ public static class Scenes
     {
         Menu("Menu");
         var audio = Make("audio", 0, 0).AddComponent<AudioControl>();
-        audio.sounds = Sounds.Select(n => Make(n, 0, 0).AddComponent<AudioSource>()).ToArray();
+        string[] sounds = { "no", "no2", "gun", "laze", "fire", "enemydead", "deadlaze", "tankrun" };
+        audio.sounds = sounds.Select(n => Make(n, 0, 0).AddComponent<AudioSource>()).ToArray();
         manager = Make("manager", 0, 0).AddComponent<GameManagerDemo>();
         manager.winPanel = Make("win", 0, 0);
         manager.losePanel = Make("lose", 0, 0);
