@@ -70,8 +70,12 @@ public class Tank : MonoBehaviour {
 		}
 		if (_checkcm){
 			Vector3 Vd = (player.position - checkshoot.position);
+			AngleFire=75*transform.right.x;
 			// Launch speed so a projectile at AngleFire lands on the player: v0 = sqrt(g dx^2 / (2
-			// cos^2 a (dx tan a - dy))). If the bracket is not positive the square root gives NaN.
+			// cos^2 a (dx tan a - dy))). If the bracket is not positive no lob reaches, and none is fired.
+			if (Vd.x*Mathf.Tan(AngleFire*Mathf.Deg2Rad)<=Vd.y){
+				return;
+			}
 			float V0 = Mathf.Sqrt((-Physics2D.gravity.y*Vd.x*Vd.x)/(Mathf.Cos(AngleFire*Mathf.Deg2Rad) *
 			                                                       Mathf.Cos(AngleFire*Mathf.Deg2Rad)*2*((Vd.x*Mathf.Tan(AngleFire*Mathf.Deg2Rad))-Vd.y)));
 			GameObject bullets=Instantiate(bullet[1],checkshoot.position,Quaternion.identity) as GameObject;

@@ -9,12 +9,11 @@ public class splControl : MonoBehaviour {
 	void Awake ()
 	{
 		ConstantSdk.sdkControl = new SDKControl ();
+		interAdControl = new InterstitialAdControl();
 		// The handler is attached before startSDK, so a result delivered during start is not
 		// missed.
 		ConstantSdk.sdkControl.onFinish += HandleOnFinish;
 		ConstantSdk.sdkControl.startSDK ();
-		
-	interAdControl = new InterstitialAdControl();	
 		
 		// Fallback that opens scene 1 after 6 seconds if the SDK never reports finishing.
 		StartCoroutine(RunGameonNetWorkError());
@@ -49,7 +48,7 @@ public class splControl : MonoBehaviour {
 		interAdControl.loadAndShowAds ("start_app");
 		
 		   ConstantSdk.sdkControl.loadExitAds ();
-		StopCoroutine(RunGameonNetWorkError());
+		StopAllCoroutines();
 		StartCoroutine(StartGame());
 	    }
 

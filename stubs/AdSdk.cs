@@ -18,11 +18,11 @@ namespace a.a
         /// <summary>When set (only a test sets it), start never answers.</summary>
         public static bool silent;
 
-        /// <summary>Answers onFinish through the listener on the next frame, as the Java side answers later.</summary>
+        /// <summary>Answers onFinish through the listener before it returns.</summary>
         public static void start(AndroidJavaObject activity, int id, AndroidJavaProxy listener)
         {
             AdConfig.log("start " + id);
-            if (!silent) Runtime.Later(() => listener.Invoke("onFinish", new object[] { 1, "finish" }));
+            if (!silent) listener.Invoke("onFinish", new object[] { 1, "finish" });
         }
     }
 

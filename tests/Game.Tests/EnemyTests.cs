@@ -16,6 +16,13 @@ public class EnemyTests
         Assert.True(Game.Seen("bulletE", 1.5f));
         Assert.True(Game.Seen("bomE", 1.5f));
 
+        // High above, where no lob reaches, the shell is tossed straight up.
+        player.GetComponent<Rigidbody2D>().gravityScale = 0;
+        player.transform.position = new Vector3(15, 4, 0);
+        Game.Run(2);
+        Assert.True(Game.Seen("bomE", 1.5f));
+        Assert.Equal(0, GameObject.FindGameObjectWithTag("bomE").GetComponent<Rigidbody2D>().velocity.x);
+
         Game.Spawn(player.bullet[2], Scenes.enemy);
         Game.Run(1 / 60f);
         Assert.True(Game.Played("deadlaze"));
@@ -64,6 +71,14 @@ public class EnemyTests
         Assert.True(Game.Seen("bomE", 2));
         Assert.True(Game.Seen("lazeE", 2));
         Assert.True(Game.Played("tankrun"));
+
+        // No lob reaches a player behind the tank; turned round, it lobs forward at the player.
+        Game.Teleport(92);
+        Game.Run(2);
+        Assert.False(Game.Seen("bomE", 2));
+        Scenes.tank.transform.eulerAngles = Vector3.zero;
+        Assert.True(Game.Seen("bomE", 2));
+        Assert.True(GameObject.FindGameObjectWithTag("bomE").GetComponent<Rigidbody2D>().velocity.x > 0);
 
         Game.Spawn(player.bullet[0], Scenes.tank);
         Game.Run(1 / 60f);

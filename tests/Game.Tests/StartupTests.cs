@@ -11,7 +11,7 @@ public class StartupTests
     {
         Game.Load("Splash");
         Game.Run(0.05f);
-        Assert.Equal(new[] { "start 63", "setAdListener", "loadAndShowAds start_app", "loadExitAds" }, a.a.AdConfig.calls);
+        Assert.Equal(new[] { "setAdListener", "start 63", "loadAndShowAds start_app", "loadExitAds" }, a.a.AdConfig.calls);
         Assert.True(UnityEngine.Advertisements.Advertisement.isInitialized);
         Game.Run(0.6f);
         Assert.Equal("Splash", Runtime.scene);
