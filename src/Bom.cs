@@ -22,14 +22,14 @@ public class Bom : MonoBehaviour
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		if (base.gameObject.tag == "bom" && other.gameObject.tag != "Player" && other.gameObject.tag != "bom")
+		if (gameObject.tag == "bom" && other.gameObject.tag != "Player" && other.gameObject.tag != "bom")
 		{
 			AudioControl.Instance.OpenSound("no");
 			NoBom();
 		}
 		// Enemy bombs ignore enemies and other enemy bombs, mirroring the player rule above; the
 		// sound still plays on every later hit.
-		if (base.gameObject.tag == "bomE" && other.gameObject.tag != "enemy" && other.gameObject.tag != "bomE")
+		if (gameObject.tag == "bomE" && other.gameObject.tag != "enemy" && other.gameObject.tag != "bomE")
 		{
 			AudioControl.Instance.OpenSound("no2");
 			NoBom();
@@ -52,7 +52,7 @@ public class Bom : MonoBehaviour
 	/// </summary>
 	private void Des()
 	{
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	private void OnBecameInvisible()

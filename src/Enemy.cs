@@ -29,7 +29,7 @@ public class Enemy : MonoBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        checkshoot = transform.gameObject.transform.GetChild(0).transform;
+        checkshoot = transform.GetChild(0);
         // Range is 0..19. Dead drops item[_item] only below 5, giving a 25% drop chance, and item
         // needs at least 5 entries.
         _item = Random.Range(0, 20);

@@ -26,7 +26,7 @@ public class EnemyGun : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		anim=GetComponent<Animator>();
-		checkshoot=gameObject.transform.GetChild(0).transform;
+		checkshoot=transform.GetChild(0);
 		// Values 0 to 19; only 0 to 4 drop an item, so about one kill in four drops one and item
 		// needs at least five entries.
 		_item=Random.Range(0,20);
@@ -102,12 +102,12 @@ public class EnemyGun : MonoBehaviour {
 		if ((_checkcm)&&(!_canattack)){
 			if (indexGun==0){
 				AudioControl.Instance.OpenSound("gun");
-				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity) as GameObject;
+				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity);
 				bullets.GetComponent<Rigidbody2D>().velocity=transform.right*10;
 			}
 			if (indexGun==3){
 				AudioControl.Instance.OpenSound("laze");
-				GameObject bullets=Instantiate(bullet[2],checkshoot.position,Quaternion.identity) as GameObject;
+				GameObject bullets=Instantiate(bullet[2],checkshoot.position,Quaternion.identity);
 				if (transform.eulerAngles.y==180){
 					bullets.transform.eulerAngles=new Vector3(0,180,0);
 				}
@@ -124,7 +124,7 @@ public class EnemyGun : MonoBehaviour {
 				// 0.02 s is shorter than most frames, so in practice this fires once per frame.
 				if (timeshoot>=0.02f){
 					AudioControl.Instance.OpenSound("gun");
-					GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity) as GameObject;
+					GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity);
 					bullets.GetComponent<Rigidbody2D>().velocity=transform.right*10;
 					timeshoot=0;
 				}
@@ -133,7 +133,7 @@ public class EnemyGun : MonoBehaviour {
 				timeshoot+=Time.deltaTime;
 				if (timeshoot>=0.2f){
 					AudioControl.Instance.OpenSound("fire");
-					GameObject bullets=Instantiate(bullet[1],checkshoot.position,Quaternion.identity) as GameObject;
+					GameObject bullets=Instantiate(bullet[1],checkshoot.position,Quaternion.identity);
 					if (transform.eulerAngles.y==180){
 						bullets.transform.eulerAngles=new Vector3(0,180,0);
 					}

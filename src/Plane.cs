@@ -25,7 +25,7 @@ public class Plane : MonoBehaviour {
 	// Use this for initialization
 	 void Start () {
 		anim=GetComponent<Animator>();
-		checkshoot=gameObject.transform.GetChild(0).transform;
+		checkshoot=transform.GetChild(0);
 		 // Same 1 in 4 drop rule as the soldier; item needs at least five entries.
 		 _item=Random.Range(0,20);
 		player=GameObject.FindGameObjectWithTag("Player").transform;

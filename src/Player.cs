@@ -45,8 +45,8 @@ public class Player : MonoBehaviour {
 		playertf =lastposp= transform.position;
 		rb = GetComponent<Rigidbody2D>();
 		anim = GetComponent<Animator>();
-		checkshoot=gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform;
-		spGun=gameObject.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>();
+		checkshoot=transform.GetChild(0).GetChild(0).GetChild(0);
+		spGun=transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
 		interAdControl=new SDK.Api.InterstitialAdControl();
 	}
 	// Update is called once per frame
@@ -309,14 +309,14 @@ public class Player : MonoBehaviour {
 		if(!_attack){
 			if (bulletindex==0){
 				AudioControl.Instance.OpenSound("gun");
-				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity) as GameObject;
+				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity);
 				bullets.GetComponent<Rigidbody2D>().velocity=transform.right*10;
 			}
 			// Pistol (0) is unlimited; laser (3) uses one ammo per shot.
 			if (bulletindex==3&&bulletnumber>=1){
 				AudioControl.Instance.OpenSound("laze");
 				// Small offset aligns the laser with the gun's muzzle sprite.
-				GameObject bullets=Instantiate(bullet[2],new Vector3(checkshoot.position.x+0.074f,checkshoot.position.y-0.028f,0),Quaternion.identity) as GameObject;
+				GameObject bullets=Instantiate(bullet[2],new Vector3(checkshoot.position.x+0.074f,checkshoot.position.y-0.028f,0),Quaternion.identity);
 				if (transform.eulerAngles.y==180){
 					bullets.transform.eulerAngles=new Vector3(0,180,0);
 				}
@@ -336,7 +336,7 @@ public class Player : MonoBehaviour {
 				// Machine gun fires at most once per frame while held, one ammo per bullet.
 				if (timeshoot>=0.02f){
 					AudioControl.Instance.OpenSound("gun");
-					GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity) as GameObject;
+					GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity);
 					bullets.GetComponent<Rigidbody2D>().velocity=transform.right*10;
 					bulletnumber--;
 					timeshoot=0;
@@ -348,11 +348,11 @@ public class Player : MonoBehaviour {
 					if (transform.eulerAngles.y==0){
 						AudioControl.Instance.OpenSound("fire");
 						// Flame spawns 0.6 units ahead of the muzzle in the facing direction.
-						GameObject bullets=Instantiate(bullet[1],new Vector3(checkshoot.position.x+0.6f,checkshoot.position.y,0),Quaternion.identity) as GameObject;
+						GameObject bullets=Instantiate(bullet[1],new Vector3(checkshoot.position.x+0.6f,checkshoot.position.y,0),Quaternion.identity);
 					}
 					if (transform.eulerAngles.y==180){
 						AudioControl.Instance.OpenSound("fire");
-						GameObject bullets=Instantiate(bullet[1],new Vector3(checkshoot.position.x-0.6f,checkshoot.position.y,0),Quaternion.identity) as GameObject;
+						GameObject bullets=Instantiate(bullet[1],new Vector3(checkshoot.position.x-0.6f,checkshoot.position.y,0),Quaternion.identity);
 						bullets.transform.eulerAngles=new Vector3(0,180,0);
 					}
 					bulletnumber--;
@@ -366,7 +366,7 @@ public class Player : MonoBehaviour {
 			return;
 		}
 		if (bomnumber>=1){
-			GameObject bullets=Instantiate(bullet[3],new Vector3(checkshoot.position.x-0.1f,checkshoot.position.y,0),Quaternion.identity) as GameObject;
+			GameObject bullets=Instantiate(bullet[3],new Vector3(checkshoot.position.x-0.1f,checkshoot.position.y,0),Quaternion.identity);
 			// Throw direction mixes facing with the world y position, so the arc angle changes
 			// with height; speed is fixed at 8.
 			bullets.GetComponent<Rigidbody2D>().velocity=new Vector2(transform.right.x,transform.position.y+4).normalized*8;

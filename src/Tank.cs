@@ -24,9 +24,9 @@ public class Tank : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		anim=GetComponent<Animator>();
-		checkshoot=gameObject.transform.GetChild(0).transform;
+		checkshoot=transform.GetChild(0);
 		player=GameObject.FindGameObjectWithTag("Player").transform;
-		spHP=gameObject.transform.GetChild(1).transform;
+		spHP=transform.GetChild(1);
 		interAdControl=new SDK.Api.InterstitialAdControl();
 		// hpdf must be above zero or the health bar scale divides by zero.
 		hp=hpdf;
@@ -78,7 +78,7 @@ public class Tank : MonoBehaviour {
 			}
 			float V0 = Mathf.Sqrt((-Physics2D.gravity.y*Vd.x*Vd.x)/(Mathf.Cos(AngleFire*Mathf.Deg2Rad) *
 			                                                       Mathf.Cos(AngleFire*Mathf.Deg2Rad)*2*((Vd.x*Mathf.Tan(AngleFire*Mathf.Deg2Rad))-Vd.y)));
-			GameObject bullets=Instantiate(bullet[1],checkshoot.position,Quaternion.identity) as GameObject;
+			GameObject bullets=Instantiate(bullet[1],checkshoot.position,Quaternion.identity);
 			// Direction is the fixed launch angle mirrored by facing; only the speed comes from
 			// the formula above.
 			bullets.GetComponent<Rigidbody2D>().velocity=new Vector2(transform.right.x,Mathf.Tan(AngleFire*Mathf.Deg2Rad)*transform.right.x).normalized*V0;
@@ -92,7 +92,7 @@ public class Tank : MonoBehaviour {
 			timeshoot+=Time.deltaTime;
 			if (timeshoot>=0.02f){
 				AudioControl.Instance.OpenSound("gun");
-				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity) as GameObject;
+				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity);
 				bullets.GetComponent<Rigidbody2D>().velocity=transform.right*10;
 				timeshoot=0;
 			}
@@ -110,7 +110,7 @@ public class Tank : MonoBehaviour {
 		}
 		if (_checkcm){
 			AudioControl.Instance.OpenSound("laze");
-			GameObject bullets=Instantiate(bullet[2],checkshoot.position,Quaternion.identity) as GameObject;
+			GameObject bullets=Instantiate(bullet[2],checkshoot.position,Quaternion.identity);
 			if (transform.eulerAngles.y==180){
 				bullets.transform.eulerAngles=new Vector3(0,180,0);
 			}
