@@ -348,7 +348,7 @@ public class Player : MonoBehaviour {
 					if (transform.eulerAngles.y==0){
 						AudioControl.Instance.OpenSound("fire");
 						// Flame spawns 0.6 units ahead of the muzzle in the facing direction.
-						GameObject bullets=Instantiate(bullet[1],new Vector3(checkshoot.position.x+0.6f,checkshoot.position.y,0),Quaternion.identity);
+						Instantiate(bullet[1],new Vector3(checkshoot.position.x+0.6f,checkshoot.position.y,0),Quaternion.identity);
 					}
 					if (transform.eulerAngles.y==180){
 						AudioControl.Instance.OpenSound("fire");

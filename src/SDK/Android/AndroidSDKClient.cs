@@ -43,8 +43,7 @@ namespace SDK.Android {
 
         public bool isExitAdLoaded() {
             // This is a synchronous call and returns what the Java side reports at this moment.
-            bool check = ads.CallStatic<bool>("isExitAdLoaded");
-            return check;
+            return ads.CallStatic<bool>("isExitAdLoaded");
         }
 
         public void setDefaultAds(string param, string type, string idads, int first, int next, int freAds, int freBottomAds, int back, int color) {
