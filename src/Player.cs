@@ -285,7 +285,7 @@ public class Player : MonoBehaviour {
 			return;
 		}
 		transform.Translate(Vector2.right*5*Time.deltaTime);
-		transform.eulerAngles=new Vector3(0,0,0);
+		transform.eulerAngles=Vector3.zero;
 		_run=true;
 
 	}
