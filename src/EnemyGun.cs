@@ -19,7 +19,7 @@ public class EnemyGun : MonoBehaviour {
 	float _indexdead;
 	bool _dead=false;
 	float timeshoot;
-	float timeattacck;
+	float timeattack;
 	int _item;
 	bool _checkcm=false;
 	Vector3 tfplayer;
@@ -52,18 +52,18 @@ public class EnemyGun : MonoBehaviour {
 		// Alternates a 0.2 s window where held-fire weapons shoot with a 1.5 s pause; the tap
 		// weapons fire only in the first window.
 		if (!_canattack){
-			timeattacck+=Time.deltaTime;
-			if (timeattacck>=0.2f){
+			timeattack+=Time.deltaTime;
+			if (timeattack>=0.2f){
 				_canattack=true;
-				timeattacck=0;
+				timeattack=0;
 			}
 			ShootAttackPress();
 		}
 		else{
-			timeattacck+=Time.deltaTime;
-			if (timeattacck>=1.5f){
+			timeattack+=Time.deltaTime;
+			if (timeattack>=1.5f){
 				_canattack=false;
-				timeattacck=0;
+				timeattack=0;
 			}
 		}
 		if (hp<=0&&!_dead){

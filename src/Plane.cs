@@ -16,7 +16,7 @@ public class Plane : MonoBehaviour {
 	bool _attack;
 	bool _dead=false;
 	Transform player;
-	float timeattacck;
+	float timeattack;
 	int _item;
 	float timedead;
 	float timerate;
@@ -48,18 +48,18 @@ public class Plane : MonoBehaviour {
 		AnimatorUpdate();
 		// Toggles the fire window every second: one second may shoot, the next may not.
 		if (!_canattack){
-			timeattacck+=Time.deltaTime;
-			if (timeattacck>=1){
+			timeattack+=Time.deltaTime;
+			if (timeattack>=1){
 				_canattack=true;
-				timeattacck=0;
+				timeattack=0;
 			}
 			StartAttack();
 		}
 		else{
-			timeattacck+=Time.deltaTime;
-			if (timeattacck>=1){
+			timeattack+=Time.deltaTime;
+			if (timeattack>=1){
 				_canattack=false;
-				timeattacck=0;
+				timeattack=0;
 			}
 		}
 		if (hp<=0&&!_dead){

@@ -299,8 +299,8 @@ public class Player : MonoBehaviour {
 			isGrounded = false;
 		}
 	}
-	public void Defeated(int dame){
-		hp-=dame;
+	public void Defeated(int damage){
+		hp-=damage;
 	}
 	public void ShootAttackDown(){
 		if (_dead){
