@@ -23,7 +23,7 @@ public class Enemy : MonoBehaviour
     bool _checkcamera;
     float timeshoot;
     int _item;
-    bool _checkcm;
+    bool _inrange;
     Vector3 tfplayer;
     // Use this for initialization
     void Start()
@@ -113,8 +113,8 @@ public class Enemy : MonoBehaviour
         {
             return;
         }
-        // Attacking requires _checkcm, which Check sets.
-        if (_checkcm)
+        // Attacking requires _inrange, which Check sets.
+        if (_inrange)
         {
             _attack = true;
         }
@@ -132,7 +132,7 @@ public class Enemy : MonoBehaviour
         {
             return;
         }
-        if(_checkcm)
+        if(_inrange)
         {
             // Lob speed is v = sqrt(g·dx² / (2·cos²θ·(dx·tanθ − dy))). For example, g=9.81, θ=75°,
             // dx=3, dy=0 gives v ≈ sqrt(88.29/1.5) ≈ 7.67.
@@ -161,7 +161,7 @@ public class Enemy : MonoBehaviour
         {
             return;
         }
-        if (_checkcm)
+        if (_inrange)
         {
             timeshoot += Time.deltaTime;
             // Fires at most once per 0.02 s of accumulated time, at speed 10 along the facing.
@@ -226,13 +226,13 @@ public class Enemy : MonoBehaviour
             // than when it appeared.
             if (Vector2.Distance(player.position, transform.position) <= (Vector2.Distance(tfplayer, transform.position) - 1))
             {
-                _checkcm = true;
+                _inrange = true;
             }
         }
         // Moving back out of that range clears the flag even while off screen.
         if (Vector2.Distance(player.position, transform.position) > (Vector2.Distance(tfplayer, transform.position) - 1))
         {
-            _checkcm = false;
+            _inrange = false;
         }
     }
 }

@@ -21,7 +21,7 @@ public class EnemyGun : MonoBehaviour {
 	float timeshoot;
 	float timeattack;
 	int _item;
-	bool _checkcm=false;
+	bool _inrange=false;
 	Vector3 tfplayer;
 	// Use this for initialization
 	void Start () {
@@ -99,7 +99,7 @@ public class EnemyGun : MonoBehaviour {
 		if (_dead){
 			return;
 		}
-		if ((_checkcm)&&(!_canattack)){
+		if ((_inrange)&&(!_canattack)){
 			if (indexGun==0){
 				AudioControl.Instance.OpenSound("gun");
 				GameObject bullets=Instantiate(bullet[0],checkshoot.position,Quaternion.identity);
@@ -118,7 +118,7 @@ public class EnemyGun : MonoBehaviour {
 		if (_dead){
 			return;
 		}
-		if (_checkcm){
+		if (_inrange){
 			if (indexGun==1){
 				timeshoot+=Time.deltaTime;
 				// 0.02 s is shorter than most frames, so in practice this fires once per frame.
@@ -182,10 +182,10 @@ public class EnemyGun : MonoBehaviour {
 		// stop as soon as they fall back past it.
 		if ((_checkcamera)&&(Vector2.Distance(player.position,transform.position)<=
 		    Vector2.Distance(tfplayer,transform.position)-1)){
-			_checkcm=true;
+			_inrange=true;
 		}
 		if (Vector2.Distance(player.position,transform.position)>Vector2.Distance(tfplayer,transform.position)-1){
-			_checkcm=false;
+			_inrange=false;
 		}
 	}
 	

@@ -19,7 +19,7 @@ public class Tank : MonoBehaviour {
 	float timeshoot;
 	float timedead;
 	public SDK.Api.InterstitialAdControl interAdControl;
-	bool _checkcm=false;
+	bool _inrange=false;
 	Vector3 tfplayer;
 	// Use this for initialization
 	void Start () {
@@ -68,7 +68,7 @@ public class Tank : MonoBehaviour {
 		if (_dead){
 			return;
 		}
-		if (_checkcm){
+		if (_inrange){
 			Vector3 Vd = (player.position - checkshoot.position);
 			AngleFire=75*transform.right.x;
 			// Launch speed so a projectile at AngleFire lands on the player: v0 = sqrt(g dx^2 / (2
@@ -88,7 +88,7 @@ public class Tank : MonoBehaviour {
 		if (_dead){
 			return;
 		}
-		if (_attack&&_checkcm){
+		if (_attack&&_inrange){
 			timeshoot+=Time.deltaTime;
 			if (timeshoot>=0.02f){
 				AudioControl.Instance.OpenSound("gun");
@@ -108,7 +108,7 @@ public class Tank : MonoBehaviour {
 		if (_dead){
 			return;
 		}
-		if (_checkcm){
+		if (_inrange){
 			AudioControl.Instance.OpenSound("laze");
 			GameObject bullets=Instantiate(bullet[2],checkshoot.position,Quaternion.identity);
 			if (transform.eulerAngles.y==180){
@@ -154,10 +154,10 @@ public class Tank : MonoBehaviour {
 		// snapshot distance.
 		if ((_checkcamera)&&(Vector2.Distance(player.position,transform.position)<=
 		    Vector2.Distance(tfplayer,transform.position)-1)){
-				_checkcm=true;
+				_inrange=true;
 		}
 		if (Vector2.Distance(player.position,transform.position)>Vector2.Distance(tfplayer,transform.position)-1){
-			_checkcm=false;
+			_inrange=false;
 		}
 	}
 	
