@@ -136,9 +136,9 @@ public class Enemy : MonoBehaviour
         {
             // Lob speed is v = sqrt(g·dx² / (2·cos²θ·(dx·tanθ − dy))). For example, g=9.81, θ=75°,
             // dx=3, dy=0 gives v ≈ sqrt(88.29/1.5) ≈ 7.67.
-            if (player.position.x != checkshoot.position.x && (player.position.x - checkshoot.position.x) * Mathf.Tan(AngleFire * Mathf.Deg2Rad) > player.position.y - checkshoot.position.y)
+            Vector2 vtEnemy = player.position - checkshoot.position;
+            if (player.position.x != checkshoot.position.x && vtEnemy.x * Mathf.Tan(AngleFire * Mathf.Deg2Rad) > vtEnemy.y)
             {
-                Vector2 vtEnemy = player.position - checkshoot.position;
                 float v = Mathf.Sqrt(-Physics2D.gravity.y * vtEnemy.x * vtEnemy.x / ((vtEnemy.x * Mathf.Tan(AngleFire * Mathf.Deg2Rad) - vtEnemy.y) * 2f * Mathf.Cos(AngleFire * Mathf.Deg2Rad) * Mathf.Cos(AngleFire * Mathf.Deg2Rad)));
                 GameObject tmp = Instantiate(bullet[1], checkshoot.position, Quaternion.identity);
                 tmp.GetComponent<Rigidbody2D>().velocity = new Vector2(transform.right.x, Mathf.Tan(AngleFire * Mathf.Deg2Rad) * transform.right.x).normalized * v;
